@@ -43,6 +43,7 @@ public class MenuController1 : MonoBehaviour
 		// Spinning begins after 1 s and then repeats every 0.04 s for as long as the menu exists.
 		Invoke("RoadRound",1);
 		DropAnim1();
+		Pencil_Act();
 
 
 		if((gameConfigs.mee))

@@ -13,8 +13,8 @@ public class OppColide : MonoBehaviour {
 	}
 	void OnTriggerEnter2D(Collider2D other)
 	{
-		// Adds a Rigidbody2D on every trigger entry, so repeated hits add more components.
-		gameObject.AddComponent<Rigidbody2D>();
+		// Adds a Rigidbody on every trigger entry, so repeated hits add more components.
+		gameObject.AddComponent<Rigidbody>();
 		rigidbody.mass=0.1f;
 		rigidbody.AddExplosionForce(300f,transform.position,500f);
 		Debug.Log ("tree  collided");

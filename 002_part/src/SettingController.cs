@@ -27,6 +27,8 @@ public class SettingController : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+		Dsound=RPlayer.obj.ismutesound;
+		Dmusic=RPlayer.obj.ismutemusic;
 		// Both toggles are set every frame, so whatever writes the flags is shown within one
 		// frame, and exactly one icon of each pair stays active.
 		if(Dsound==true)
