@@ -67,10 +67,11 @@ namespace UnityEngine
 			var boxes = Host.objects.Where(o => o.activeSelf && (layerMask & (1 << o.layer)) != 0).SelectMany(o => o.components).OfType<BoxCollider>();
 			foreach (var box in boxes.Where(b => b.enabled))
 			{
+				var bounds = box.bounds;
 				float enter = 0, exit = nearest;
 				for (int i = 0; i < 3 && enter <= exit; i++)
 				{
-					float lo = box.bounds.min[i] - origin[i], hi = box.bounds.max[i] - origin[i];
+					float lo = bounds.min[i] - origin[i], hi = bounds.max[i] - origin[i];
 					if (dir[i] == 0)
 					{
 						if (lo > 0 || hi < 0) enter = float.MaxValue;
