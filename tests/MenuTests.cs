@@ -6,6 +6,13 @@ using static Scenes;
 
 public class MenuTests : SceneTest
 {
+	// One icon of a settings pair shows and the other is hidden.
+	static void Shown(GameObject shown, GameObject hidden)
+	{
+		Assert.True(shown.activeSelf);
+		Assert.False(hidden.activeSelf);
+	}
+
 	[Fact]
 	public void MenuIntroWakesThePlayButtonAndRunsItsLoops()
 	{
@@ -70,12 +77,10 @@ public class MenuTests : SceneTest
 		player.PlaySource5Clip(0, 0);
 		Assert.Null(player.SOURCE5.clip);
 		Run(0.02f);
-		Assert.True(icons.audio_off.activeSelf);
-		Assert.False(icons.audio_on.activeSelf);
+		Shown(icons.audio_off, icons.audio_on);
 		player.EnableSounds();
 		Run(0.02f);
-		Assert.True(icons.audio_on.activeSelf);
-		Assert.False(icons.audio_off.activeSelf);
+		Shown(icons.audio_on, icons.audio_off);
 	}
 
 	[Fact]
@@ -105,8 +110,7 @@ public class MenuTests : SceneTest
 		player.DisableMusic();
 		Run(0.02f);
 		Assert.False(player.MUSICSOURCE.isPlaying);
-		Assert.True(icons.Music_off.activeSelf);
-		Assert.False(icons.Music_on.activeSelf);
+		Shown(icons.Music_off, icons.Music_on);
 		player.EnableMusic();
 		Run(0.02f);
 		Assert.True(player.MUSICSOURCE.isPlaying);
