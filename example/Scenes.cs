@@ -162,8 +162,8 @@ public class Road
 	{
 		wall = Scenes.Obj("wall", null, 60, -20);
 		wall.layer = Scenes.WallLayer;
-		wall.AddComponent<BoxCollider>();
-		wall.transform.localScale = new Vector3(0.2f, 10, 10);
+		wall.AddComponent<PolygonCollider2D>();
+		wall.transform.localScale = new Vector3(0.2f, 10, 1);
 		truck = Scenes.Script<DontGoThroughThings>(d =>
 		{
 			d.gameObject.AddComponent<Rigidbody2D>();

@@ -17,7 +17,7 @@ public class DontGoThroughThings : MonoBehaviour
 		myRigidbody = rigidbody2D;
 		myCollider = GetComponent<PolygonCollider2D> ();
 		previousPosition = myRigidbody.position;
-		minimumExtent = Mathf.Min (Mathf.Min (myCollider.bounds.extents.x, myCollider.bounds.extents.y), myCollider.bounds.extents.z);
+		minimumExtent = Mathf.Min (myCollider.bounds.extents.x, myCollider.bounds.extents.y);
 		// Pull-back from a hit point, slightly under the smallest extent. An extent of 0.5 with
 		// skinWidth 0.1 gives 0.45.
 		partialExtent = minimumExtent * (1.0f - skinWidth);
@@ -34,11 +34,11 @@ public class DontGoThroughThings : MonoBehaviour
 		// steps cast along the path.
 		if (movementSqrMagnitude > sqrMinimumExtent) {
 			float movementMagnitude = Mathf.Sqrt (movementSqrMagnitude);
-			RaycastHit hitInfo = default(RaycastHit);
+			RaycastHit2D hitInfo = Physics2D.Raycast (previousPosition, movementThisStep, movementMagnitude, layerMask.value);
 			
 			//check for obstructions we might have missed
-			if (Physics.Raycast (previousPosition, movementThisStep, out hitInfo, movementMagnitude, layerMask.value))
-				myRigidbody.position = hitInfo.point - (movementThisStep / movementMagnitude) * partialExtent;
+			if (hitInfo)
+				myRigidbody.position = hitInfo.point - (Vector2)(movementThisStep / movementMagnitude) * partialExtent;
 				
 		}
 		

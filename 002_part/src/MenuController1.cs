@@ -130,11 +130,11 @@ public class MenuController1 : MonoBehaviour
 	//Trees and Road spinning in menu Scene
 	void Wheel()
 	{
-		// The step is scaled by the last frame's length, although the method runs on a fixed 0.04
-		// s repeat. Trees turn twice as fast as the road lines.
-		Trees1.transform.Rotate( 0.0f, 0.0f, 50 * Time.deltaTime);
-		Trees2.transform.Rotate( 0.0f, 0.0f, 50 * Time.deltaTime);
-		Road_Lines.transform.Rotate( 0.0f, 0.0f, 25 * Time.deltaTime);
+		// The step is scaled by the fixed 0.04 s repeat the method runs on. Trees turn twice as
+		// fast as the road lines.
+		Trees1.transform.Rotate( 0.0f, 0.0f, 50 * 0.04f);
+		Trees2.transform.Rotate( 0.0f, 0.0f, 50 * 0.04f);
+		Road_Lines.transform.Rotate( 0.0f, 0.0f, 25 * 0.04f);
 	}
 	//---AccessControll functions--STRT---//
 	void AddPlayBtnCollider()

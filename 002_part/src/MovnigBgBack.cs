@@ -24,6 +24,7 @@ public class MovnigBgBack : MonoBehaviour {
 		}
 		// Background shifts by truck x-velocity times speedmultiplier each frame, e.g. 10 × 0.003
 		// = 0.03 units.
+		if (isCamOnMove)
 		transform.Translate(new Vector3(body.velocity.x*speedmultiplier,0,0));
 			    	
 	}

@@ -122,9 +122,9 @@ public class SmoothFollow2D : MonoBehaviour
 	}
 	IEnumerator ZoomOutCam()
 	{
-		while(Camera.main.orthographicSize>=7)
+		while(Camera.main.orthographicSize<=7)
 		{
-			Camera.main.orthographicSize-=0.04f;
+			Camera.main.orthographicSize+=0.04f;
 			yield return new WaitForSeconds(0.01f);
 		}
 	}

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's physics, kept plain: no gravity and no integration. Bodies hold
 // what they are given, colliders span their object's scale around its position, Host sends the
-// 2D contact messages, and Physics.Raycast casts against the bounds of 3D box colliders.
+// 2D contact messages, and Physics2D.Raycast casts against the bounds of 2D colliders.
 using System.Linq;
 
 namespace UnityEngine
@@ -34,44 +34,38 @@ namespace UnityEngine
 	{
 		public bool isTrigger;
 
-		public Bounds bounds { get { return new Bounds(transform.position, transform.localScale); } }
+		// Flat, as a 2D collider's bounds have no depth.
+		public Bounds bounds { get { return new Bounds(transform.position, new Vector3(transform.localScale.x, transform.localScale.y, 0)); } }
 	}
 
 	public class PolygonCollider2D : Collider2D { }
 
 	public class Collision2D { }
 
-	public class Collider : Component
+	public struct RaycastHit2D
 	{
-		public bool enabled = true;
+		public Vector2 point;
+		public Collider2D collider;
 
-		public Bounds bounds { get { return new Bounds(transform.position, transform.localScale); } }
+		public static implicit operator bool(RaycastHit2D hit) { return hit.collider != null; }
 	}
 
-	public class BoxCollider : Collider { }
-
-	public struct RaycastHit
+	public static class Physics2D
 	{
-		public Vector3 point;
-	}
-
-	public static class Physics
-	{
-		// The nearest hit, within maxDistance, on an enabled box collider in one of the mask's layers.
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask)
+		// The nearest hit, within distance, on an enabled 2D collider in one of the mask's layers.
+		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask)
 		{
-			hitInfo = default(RaycastHit);
-			var dir = direction.normalized;
-			float nearest = maxDistance;
-			bool hit = false;
-			var boxes = Host.objects.Where(o => o.activeSelf && (layerMask & (1 << o.layer)) != 0).SelectMany(o => o.components).OfType<BoxCollider>();
-			foreach (var box in boxes.Where(b => b.enabled))
+			var hitInfo = default(RaycastHit2D);
+			Vector3 from = origin, dir = ((Vector3)direction).normalized;
+			float nearest = distance;
+			var colliders = Host.objects.Where(o => o.activeSelf && (layerMask & (1 << o.layer)) != 0).SelectMany(o => o.components).OfType<Collider2D>();
+			foreach (var collider in colliders.Where(c => c.enabled))
 			{
-				var bounds = box.bounds;
+				var bounds = collider.bounds;
 				float enter = 0, exit = nearest;
-				for (int i = 0; i < 3 && enter <= exit; i++)
+				for (int i = 0; i < 2 && enter <= exit; i++)
 				{
-					float lo = bounds.min[i] - origin[i], hi = bounds.max[i] - origin[i];
+					float lo = bounds.min[i] - from[i], hi = bounds.max[i] - from[i];
 					if (dir[i] == 0)
 					{
 						if (lo > 0 || hi < 0) enter = float.MaxValue;
@@ -84,11 +78,11 @@ namespace UnityEngine
 				if (enter <= exit)
 				{
 					nearest = enter;
-					hit = true;
-					hitInfo.point = origin + dir * enter;
+					hitInfo.collider = collider;
+					hitInfo.point = from + dir * enter;
 				}
 			}
-			return hit;
+			return hitInfo;
 		}
 	}
 }
