@@ -58,8 +58,7 @@ namespace UnityEngine
 			var hitInfo = default(RaycastHit2D);
 			Vector3 from = origin, dir = ((Vector3)direction).normalized;
 			float nearest = distance;
-			var colliders = Host.objects.Where(o => o.activeSelf && (layerMask & (1 << o.layer)) != 0).SelectMany(o => o.components).OfType<Collider2D>();
-			foreach (var collider in colliders.Where(c => c.enabled))
+			foreach (var collider in Host.Live<Collider2D>().Where(c => (layerMask & (1 << c.gameObject.layer)) != 0))
 			{
 				var bounds = collider.bounds;
 				float enter = 0, exit = nearest;
