@@ -10,8 +10,8 @@ public class CarChakram : MonoBehaviour {
 	public static int total_pieces;
 	
 	private bool onpress;
-	private float ydiff;
-	private float inity;
+	private float xdiff;
+	private float initx;
 	private float offset;
 	
 	void Awake()
@@ -33,7 +33,7 @@ public class CarChakram : MonoBehaviour {
 		}
 		if (Input.GetMouseButtonDown(0)){//single press
 			onpress = true;
-			inity = Input.mousePosition.x;
+			initx = Input.mousePosition.x;
 		}
 		if (Input.GetMouseButtonUp(0)){
 			onpress = false;
@@ -42,9 +42,9 @@ public class CarChakram : MonoBehaviour {
 		if(onpress){
 			// Horizontal drag distance since last frame drives the spin; 100 pixels gives 3
 			// degrees.
-			ydiff = Input.mousePosition.x - inity;
-			inity = Input.mousePosition.x;
-			offset = ydiff *0.03f;
+			xdiff = Input.mousePosition.x - initx;
+			initx = Input.mousePosition.x;
+			offset = xdiff *0.03f;
 		}
 		else
 			offset = offset * 0.95f;
