@@ -18,7 +18,7 @@ public class ModeController : MonoBehaviour
 	public GameObject blackfade;
 
 	Vector3 bgscale;
-	Vector3 carerbtnpos, timebtnpos, titlepos, homebtnpos;
+	Vector3 carerbtnpos, timebtnpos, titlepos, homebtnscale;
 	Vector3 modetitlescale;
 
 	// Use this for initialization
@@ -46,10 +46,9 @@ public class ModeController : MonoBehaviour
 		titlepos = titletxt.transform.position;
 		titletxt.transform.position = titlepos + new Vector3(0,-10,0);
 		
-		// This holds the home button's local scale, not a position; it grows by 2 on x and y and
-		// is scaled back to the stored size.
-		homebtnpos = homebtn.transform.localScale;
-		homebtn.transform.localScale = homebtnpos + new Vector3(2,2,0);
+		// The home button grows by 2 on x and y and is scaled back to the stored size.
+		homebtnscale = homebtn.transform.localScale;
+		homebtn.transform.localScale = homebtnscale + new Vector3(2,2,0);
 		iTween.FadeTo(homebtn, iTween.Hash("alpha", 0, "time", 0,"isLocal",true));
 		
 		
@@ -92,7 +91,7 @@ public class ModeController : MonoBehaviour
 		
 		iTween.MoveTo(titletxt, iTween.Hash("y", titlepos.y, "time", 0.5f,"delay", 2.7f, "easeType", iTween.EaseType.easeOutCubic));
 
-		iTween.ScaleTo(homebtn, iTween.Hash("x", homebtnpos.x, "y", homebtnpos.y, "time", 0.5f, "delay", 3f, "easeType", iTween.EaseType.easeOutCubic));
+		iTween.ScaleTo(homebtn, iTween.Hash("x", homebtnscale.x, "y", homebtnscale.y, "time", 0.5f, "delay", 3f, "easeType", iTween.EaseType.easeOutCubic));
 
 		iTween.FadeTo(homebtn, iTween.Hash("alpha", 1, "time", 0.5f, "delay", 3f, "easeType", iTween.EaseType.easeOutCubic));
 	}
