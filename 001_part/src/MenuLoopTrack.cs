@@ -44,14 +44,14 @@ public class MenuLoopTrack : MonoBehaviour
 	public virtual void Update ()
 	{
 		// Looks 10 units ahead of the player.
-		var zz = Player.transform.position.x + 10;
+		var lookAheadX = Player.transform.position.x + 10;
 		if (canloopTrack) {
 			if (!@bool) {
 				// bool3 and bool2 alternate, so only one piece is watched at a time. With piece 0
-				// at x 0, limit 100 and length 1000, piece 1 jumps to 1000 when zz reaches 100.
-				// Piece 0 then jumps to 2000 at zz 1100.
+				// at x 0, limit 100 and length 1000, piece 1 jumps to 1000 when lookAheadX reaches
+				// 100. Piece 0 then jumps to 2000 at lookAheadX 1100.
 				if (bool3) {
-					if (zz >= TrackGroup2[tnum0].transform.position.x + limitToCreatTrack) {
+					if (lookAheadX >= TrackGroup2[tnum0].transform.position.x + limitToCreatTrack) {
 						var pox = TrackGroup2[tnum0].transform.position.x + tempLength;
 						TrackGroup2[tnum1].transform.position = new Vector3(pox, TrackGroup2[tnum1].transform.position.y, TrackGroup2[tnum1].transform.position.z);
 						bool2 = true;
@@ -60,7 +60,7 @@ public class MenuLoopTrack : MonoBehaviour
 				}
 			}
 			if (bool2) {
-				if (zz >= TrackGroup2[tnum1].transform.position.x + limitToCreatTrack) {
+				if (lookAheadX >= TrackGroup2[tnum1].transform.position.x + limitToCreatTrack) {
 					var pos = TrackGroup2[tnum1].transform.position.x + tempLength;
 					TrackGroup2[tnum0].transform.position = new Vector3(pos, TrackGroup2[tnum0].transform.position.y, TrackGroup2[tnum0].transform.position.z);
 					bool3 = true;
