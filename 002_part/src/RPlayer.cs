@@ -114,10 +114,10 @@ public class RPlayer : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// delayy is passed to AudioSource.Play as a delay measured in samples at 44.1 kHz, so 44100 is
+	/// delay is passed to AudioSource.Play as a delay measured in samples at 44.1 kHz, so 44100 is
 	/// about one second. A negative index is not checked here.
 	/// </summary>
-	public void PlayClip(int clipindex,ulong delayy)
+	public void PlayClip(int clipindex,ulong delay)
 	{
 		if(clipindex>=soundclips.Length)
 		{
@@ -127,10 +127,10 @@ public class RPlayer : MonoBehaviour {
 		if(!ismutesound)
 		{
 			SOUNDSOURCE.clip=soundclips[clipindex];
-			SOUNDSOURCE.Play(delayy);
+			SOUNDSOURCE.Play(delay);
 		}
 	}
-	public void PlaySource3Clip(int clipindex,ulong delayy)
+	public void PlaySource3Clip(int clipindex,ulong delay)
 	{
 		if(clipindex>=source3clips.Length)
 		{
@@ -140,7 +140,7 @@ public class RPlayer : MonoBehaviour {
 		if(!ismutesound)
 		{
 			SOURCE3.clip=source3clips[clipindex];
-			SOURCE3.Play(delayy);
+			SOURCE3.Play(delay);
 		}
 	}
 	
@@ -148,7 +148,7 @@ public class RPlayer : MonoBehaviour {
 		/// Unlike the other sources, SOURCE4 ignores a request while it is still playing, so its
 		/// clip is never cut off.
 		/// </summary>
-		public void PlaySource4Clip(int clipindex,ulong delayy)
+		public void PlaySource4Clip(int clipindex,ulong delay)
 	{
 		if(clipindex>=source4clips.Length)
 		{
@@ -158,11 +158,11 @@ public class RPlayer : MonoBehaviour {
 		if(!ismutesound && !SOURCE4.isPlaying)
 		{
 			SOURCE4.clip=source4clips[clipindex];
-			SOURCE4.Play(delayy);
+			SOURCE4.Play(delay);
 		}		
 	}
 	
-		public void PlaySource5Clip(int clipindex,ulong delayy)
+		public void PlaySource5Clip(int clipindex,ulong delay)
 	{
 		if(clipindex>=source5clips.Length)
 		{
@@ -172,7 +172,7 @@ public class RPlayer : MonoBehaviour {
 		if(!ismutesound)
 		{
 			SOURCE5.clip=source5clips[clipindex];
-			SOURCE5.Play(delayy);
+			SOURCE5.Play(delay);
 		}
 	}
 
